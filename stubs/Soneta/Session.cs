@@ -79,7 +79,7 @@ namespace Soneta.Business
 
             public TItem this[TInfo info] => items.TryGetValue(info, out var item) ? item : items[info] = create(info);
 
-            internal IEnumerable<TItem> Values => items.Values.ToList();
+            internal IEnumerable<TItem> Values => items.Values;
         }
     }
 
