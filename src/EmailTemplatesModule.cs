@@ -203,7 +203,7 @@ namespace Selrator.Enova.EmailTemplates
 			set
 			{
 					EmailTemplateSchema.ToBeforeEdit?.Invoke(this, ref value);
-					if (value != null)	value = value.TrimEnd();
+					value = value?.TrimEnd() ?? "";
 					if(value.Length > ToLength) throw new Soneta.Business.ValueToLongException(this, "To", ToLength);
 					GetEdit(record == null);
 					record.To = value;
@@ -220,7 +220,7 @@ namespace Selrator.Enova.EmailTemplates
 			set
 			{
 					EmailTemplateSchema.SubjectBeforeEdit?.Invoke(this, ref value);
-					if (value != null)	value = value.TrimEnd();
+					value = value?.TrimEnd() ?? "";
 					if(value.Length > SubjectLength) throw new Soneta.Business.ValueToLongException(this, "Subject", SubjectLength);
 					GetEdit(record == null);
 					record.Subject = value;
@@ -237,7 +237,7 @@ namespace Selrator.Enova.EmailTemplates
 			set
 			{
 					EmailTemplateSchema.CCBeforeEdit?.Invoke(this, ref value);
-					if (value != null)	value = value.TrimEnd();
+					value = value?.TrimEnd() ?? "";
 					if(value.Length > CCLength) throw new Soneta.Business.ValueToLongException(this, "CC", CCLength);
 					GetEdit(record == null);
 					record.CC = value;
@@ -254,7 +254,7 @@ namespace Selrator.Enova.EmailTemplates
 			set
 			{
 					EmailTemplateSchema.BCCBeforeEdit?.Invoke(this, ref value);
-					if (value != null)	value = value.TrimEnd();
+					value = value?.TrimEnd() ?? "";
 					if(value.Length > BCCLength) throw new Soneta.Business.ValueToLongException(this, "BCC", BCCLength);
 					GetEdit(record == null);
 					record.BCC = value;

@@ -26,6 +26,10 @@ namespace Tests
                 (found.Subject, found.To, found.CC, found.BCC, (string)found.Content));
             Assert.Same(found, templates[stored.ID]);
             Assert.Same(found, templates[stored.Guid]);
+
+            // Null clears a field.
+            (found.To, found.Subject, found.CC, found.BCC) = (null, null, null, null);
+            Assert.Equal(("", "", "", ""), (found.To, found.Subject, found.CC, found.BCC));
         }
 
         [Fact]
