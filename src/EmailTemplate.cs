@@ -20,8 +20,8 @@ namespace Selrator.Enova.EmailTemplates
         public void Prepare(object provider, Tuple<string, byte[]>[] attachments = null)
         {
             // The message is built in its own session, so the caller's session and open
-            // transactions are left untouched; it is committed and saved here.
-            Session session = Session.Login.CreateSession(false, false);
+            // transactions are left untouched; it is committed, saved and closed here.
+            using Session session = Session.Login.CreateSession(false, false);
             using (ITransaction transaction = session.Logout(true))
             {
                 EmailsModule emailsModule = EmailsModule.GetInstance(session);

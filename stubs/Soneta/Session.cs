@@ -30,7 +30,7 @@ namespace Soneta.Business
         public Session CreateSession(bool readOnly, bool config) => new Session(this);
     }
 
-    public class Session : ISessionable
+    public class Session : ISessionable, IDisposable
     {
         internal Transaction transaction;
 
@@ -51,6 +51,11 @@ namespace Soneta.Business
         public List<RequiredVerifier> Verifiers { get; } = new List<RequiredVerifier>();
 
         public ITransaction Logout(bool editMode) => transaction = new Transaction(this);
+
+        /// <summary>
+        /// Closes the session: what its open transaction added and did not commit is dropped.
+        /// </summary>
+        public void Dispose() => transaction?.Dispose();
 
         /// <summary>
         /// Stores a clone of every added or edited row's record in the login.
